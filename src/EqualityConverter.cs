@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Data;
+
+namespace Talderia.PrivacyProtectionTool
+{
+    public class EqualityConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            var isOn = (EChoice)value == (EChoice)parameter;
+            return isOn;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return parameter;
+        }
+    }
+}

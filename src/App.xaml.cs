@@ -23,6 +23,7 @@ namespace Talderia.PrivacyProtectionTool
             else
             {
                 MessageBox.Show(Talderia.PrivacyProtectionTool.Properties.Resources.MessageBox_RequireWindows81_Message, Talderia.PrivacyProtectionTool.Properties.Resources.MessageBox_RequireWindows81_Title, MessageBoxButton.OK, MessageBoxImage.Information);
+                Shutdown();
             }
         }
     }

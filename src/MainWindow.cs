@@ -133,7 +133,7 @@ namespace Talderia.PrivacyProtectionTool
             }
         }
 
-        private const string VERSION_XML_URL = "http://www.vendor.example/download/spptw10/version.xml";
+        private const string VERSION_XML_URL = "https://www.vendor.example/download/spptw10/version.xml";
         XmlDocument DownloadVersionXml()
         {
             string xml;

@@ -9,7 +9,7 @@ namespace Talderia.PrivacyProtectionTool
     public class NewVersionWindowViewModel : ViewModelBase
     {
 
-        private const string DOWNLOAD_NEW_VERSION_URI = "http://www.vendor.example/privacyprotectiontool?utm_source=SPPTW10&utm_medium=software&utm_campaign=checkforupdate";
+        private const string DOWNLOAD_NEW_VERSION_URI = "https://www.vendor.example/privacyprotectiontool?utm_source=SPPTW10&utm_medium=software&utm_campaign=checkforupdate";
         public Version CurrentVersion { get; set; }
         public Version NewVersion { get; set; }
 

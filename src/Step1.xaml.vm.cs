@@ -48,7 +48,7 @@ namespace Talderia.PrivacyProtectionTool
         private void OkAction()
         {
             _parent.CurrentPage = EAddCloudLocationStep.Step2;
-            Task.Factory.StartNew(_parent.Step2VM.Wow);
+            Task.Factory.StartNew(_parent.Step2VM.RunScripts);
         }
 
         public void RefreshButton()

@@ -19,7 +19,7 @@ namespace Talderia.PrivacyProtectionTool
         int _progress;
         public int Progress { get { return _progress; } set { Set(() => Progress, ref _progress, value); } }
 
-        public void Wow()
+        public void RunScripts()
         {
             var requestedCount = _parent.Scripts
                 .Where(x => x.Choice != EChoice.DoNothing)

@@ -90,12 +90,12 @@ namespace Talderia.PrivacyProtectionTool
                 var versionText = document.SelectSingleNode("/data/version").InnerText;
                 newVersion = new System.Version(versionText);
 
-                var newVersionComparedWithCurrentVersion = Version;
-                if (newVersionComparedWithCurrentVersion == newVersion)
+                var currentVersion = Version;
+                if (currentVersion == newVersion)
                 {
                     return ECheckForUpdate.UpToDate;
                 }
-                else if (newVersionComparedWithCurrentVersion < newVersion)
+                else if (currentVersion < newVersion)
                 {
                     return ECheckForUpdate.ExistNewVersion;
                 }

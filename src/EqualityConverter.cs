@@ -7,8 +7,7 @@ namespace Talderia.PrivacyProtectionTool
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            var isOn = (EChoice)value == (EChoice)parameter;
-            return isOn;
+            return (EChoice)value == (EChoice)parameter;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

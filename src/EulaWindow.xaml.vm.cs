@@ -9,8 +9,7 @@ namespace Talderia.PrivacyProtectionTool
         public EulaWindowViewModel()
         {
             var util = new ResUtils();
-            var text = util.GetResourceTextFile("EULA.txt");
-            EulaText = text;
+            EulaText = util.GetResourceTextFile("EULA.txt");
         }
     }
 }

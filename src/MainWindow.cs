@@ -151,8 +151,7 @@ namespace Talderia.PrivacyProtectionTool
         {
             get
             {
-                var result = Assembly.GetEntryAssembly().GetName().Version;
-                return result;
+                return Assembly.GetEntryAssembly().GetName().Version;
             }
         }
     }

@@ -57,8 +57,7 @@ namespace Talderia.PrivacyProtectionTool
                 default:
                     throw new Exception();
             }
-            var value = ExecuteScriptCoreCompatibility(script);
-            return value;
+            return ExecuteScriptCoreCompatibility(script);
         }
 
         bool ExecuteScriptCoreCompatibility(string script)
